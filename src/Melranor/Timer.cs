@@ -1,0 +1,97 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+namespace Melranor
+{
+    public static class Timer
+    {
+        /// <summary>
+        /// Each read has a side effect: it records today in the "AllDay" list and spends one of
+        /// today's uses; it returns false once 10 are used.
+        /// </summary>
+        public static bool LoginEvryDayCounter
+        {
+            get
+            {
+                Debug.LogError(PlayerPrefs.GetInt(DateTime.Now.ToLongDateString().ToString()));
+                // A substring check on the "/"-separated list stops the same date from being
+                // appended twice.
+                if (!PlayerPrefs.GetString("AllDay").Contains(DateTime.Now.ToLongDateString().ToString()))
+                {
+                    string tempText = PlayerPrefs.GetString("AllDay");
+                    PlayerPrefs.SetString("AllDay", tempText + '/' + DateTime.Now.ToLongDateString().ToString());
+                }
+                // The limit is the literal 10, not MaxCount.
+                if (PlayerPrefs.GetInt(DateTime.Now.ToLongDateString().ToString()) < 10)
+                {
+                    int tempInt = PlayerPrefs.GetInt(DateTime.Now.ToLongDateString().ToString());
+                    PlayerPrefs.SetInt(DateTime.Now.ToLongDateString().ToString(), tempInt + 1);
+                    Debug.LogError("真");
+                    return true;
+                }
+                else
+                {
+                    Debug.LogError("假");
+                    return false;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Same as the login counter but on a separate "ReLife" key per date; it does not add the
+        /// date to "AllDay".
+        /// </summary>
+        public static bool EvryDayReLifeCounter
+        {
+            get
+            {
+                Debug.LogError(PlayerPrefs.GetInt(DateTime.Now.ToLongDateString().ToString() + "ReLife"));
+                if (PlayerPrefs.GetInt(DateTime.Now.ToLongDateString().ToString() + "ReLife") < 10)
+                {
+                    int tempInt = PlayerPrefs.GetInt(DateTime.Now.ToLongDateString().ToString() + "ReLife");
+                    PlayerPrefs.SetInt(DateTime.Now.ToLongDateString().ToString() + "ReLife", tempInt + 1);
+                    Debug.LogError("真");
+                    return true;
+                }
+                else
+                {
+                    Debug.LogError("假");
+                    return false;
+                }
+            }
+        }
+        /// <summary>
+        /// 重置玩家当天的计数器
+        /// </summary>
+        public static void ResetToday(int count=0){
+            PlayerPrefs.SetInt(DateTime.Now.ToLongDateString().ToString(),count);
+        }
+        /// <summary>
+        /// 重置玩家记录过天数的计数器
+        /// </summary>
+        public static void ResetAll(int count = 0)
+        {
+            // The stored list begins with '/', so the first element is empty and an empty key is
+            // set as well.
+            string[] Temp = PlayerPrefs.GetString("AllDay").Split(new char[] { '/' });
+            for (int i = 0; i < Temp.Length; i++)
+            {
+                PlayerPrefs.SetInt(Temp[i], count);
+            }
+        }
+        public static int MaxCount=10;
+        /// <summary>
+        /// Reads or writes today's login use count directly, without the limit check.
+        /// </summary>
+        public static int TodayCount {
+            get
+            {
+                return PlayerPrefs.GetInt(DateTime.Now.ToLongDateString().ToString());
+            }
+            set
+            {
+                 PlayerPrefs.SetInt(DateTime.Now.ToLongDateString().ToString(),value);
+            }
+        }
+    }
+}
