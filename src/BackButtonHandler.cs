@@ -24,6 +24,7 @@ public class BackButtonHandler : MonoBehaviour {
 
 	    if(Input.GetKeyUp(KeyCode.Escape))
         {
+            OnBackButtonPress();
         }
 	
 	}

@@ -11,7 +11,7 @@ public class dailyBonus : MonoBehaviour {
 	void Start ()
 	{
 		// gotToMainMenu does not return, so the day locks below are still reset after this call.
-		if (PlayerPrefs.GetInt ("AlreadyGivenDayCount", 0) >= 3) {
+		if (PlayerPrefs.GetInt ("AlreadyGivenDayCount", 0) >= 4) {
 			gotToMainMenu ();
 		}
 		// The per-day key is only the day-of-year number, so the same day in a later year finds

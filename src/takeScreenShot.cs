@@ -15,8 +15,7 @@ public class takeScreenShot : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-		// The key is hard-coded to G here; the public key field is not read.
-		if (Input.GetKeyDown (KeyCode.G))
+		if (Input.GetKeyDown (key))
 		{
 			resolution = "" + Screen.width + "X" + Screen.height;
 			// The trailing 1 is the supersize factor; the file name carries the resolution and a

@@ -7,7 +7,7 @@ namespace Melranor
     {
         /// <summary>
         /// Each read has a side effect: it records today in the "AllDay" list and spends one of
-        /// today's uses; it returns false once 10 are used.
+        /// today's uses; it returns false once MaxCount are used.
         /// </summary>
         public static bool LoginEvryDayCounter
         {
@@ -21,8 +21,7 @@ namespace Melranor
                     string tempText = PlayerPrefs.GetString("AllDay");
                     PlayerPrefs.SetString("AllDay", tempText + '/' + DateTime.Now.ToLongDateString().ToString());
                 }
-                // The limit is the literal 10, not MaxCount.
-                if (PlayerPrefs.GetInt(DateTime.Now.ToLongDateString().ToString()) < 10)
+                if (PlayerPrefs.GetInt(DateTime.Now.ToLongDateString().ToString()) < MaxCount)
                 {
                     int tempInt = PlayerPrefs.GetInt(DateTime.Now.ToLongDateString().ToString());
                     PlayerPrefs.SetInt(DateTime.Now.ToLongDateString().ToString(), tempInt + 1);
@@ -46,7 +45,7 @@ namespace Melranor
             get
             {
                 Debug.LogError(PlayerPrefs.GetInt(DateTime.Now.ToLongDateString().ToString() + "ReLife"));
-                if (PlayerPrefs.GetInt(DateTime.Now.ToLongDateString().ToString() + "ReLife") < 10)
+                if (PlayerPrefs.GetInt(DateTime.Now.ToLongDateString().ToString() + "ReLife") < MaxCount)
                 {
                     int tempInt = PlayerPrefs.GetInt(DateTime.Now.ToLongDateString().ToString() + "ReLife");
                     PlayerPrefs.SetInt(DateTime.Now.ToLongDateString().ToString() + "ReLife", tempInt + 1);
