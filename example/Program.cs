@@ -37,6 +37,7 @@ public static class Program {
         Host.Frame();
         Step("Menu loaded", "intro at " + intro.transform.localPosition + "; " + Shown(bonus.dailerewardmenu, bonus.mainMenu)
             + "; day locks shown: " + bonus.dayLocks.Count(dayLock => dayLock.activeSelf)
+            + "; stars shown: " + Object.FindObjectOfType<starDisplayer>().stars.Count(star => star.activeSelf)
             + "; selected: " + EventSystem.current.currentSelectedGameObject.name + "; daily uses today: " + Timer.TodayCount + " of " + Timer.MaxCount);
         Host.Run(1.6f);
         Step("Intro after 1.6 s", "intro at " + intro.transform.localPosition + ", black background alpha " + blackBg.canvasRenderer.GetAlpha());

@@ -22,12 +22,13 @@ public class SoundManager : MonoBehaviour {
         AceEvents.stoploopsounds -= StopLoop;
     }
 
-    AudioSource SourceOf(object clipName) {
+    AudioSource SourceOf(object obj) {
+        string clipName = obj.ToString();
         AudioSource source;
-        if (!sources.TryGetValue(clipName.ToString(), out source)) {
+        if (!sources.TryGetValue(clipName, out source)) {
             source = gameObject.AddComponent<AudioSource>();
-            source.clip = System.Array.Find(clips, clip => clip.name == clipName.ToString());
-            sources[clipName.ToString()] = source;
+            source.clip = System.Array.Find(clips, clip => clip.name == clipName);
+            sources[clipName] = source;
         }
         return source;
     }

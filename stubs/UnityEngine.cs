@@ -19,10 +19,6 @@ namespace UnityEngine {
             }
             return null;
         }
-
-        public override string ToString() {
-            return name;
-        }
     }
 
     public enum PrimitiveType { Sphere }
