@@ -403,8 +403,10 @@ public class Ace_InGameUiController : MonoBehaviour {
 
     void LateUpdate() {
 
-        // Once the pre-complete screen is up, any click or tap moves on to the level-finish menu.
+        // Once the pre-complete screen is up, the first click or tap moves on to the level-finish
+        // menu.
         if (TouchToComplete && Input.GetKeyDown(KeyCode.Mouse0)) {
+            TouchToComplete = false;
             AfterPreMissionCompleted();
         }
 

@@ -33,12 +33,11 @@ public static class CustomTest
     /// </summary>
     public static int AddCountByTodyGCHL()
     {
-        // Same daily scheme as above, but on its own count key; both methods share the same date
-        // marker.
-        int count = PlayerPrefs.GetInt(DateTime.Today.ToString());
+        // Same daily scheme as above, but on its own count key and its own date marker.
+        int count = PlayerPrefs.GetInt(DateTime.Today.ToString() + "GCHL");
         if (count == 0)
         {
-            PlayerPrefs.SetInt(DateTime.Today.ToString(), 1);
+            PlayerPrefs.SetInt(DateTime.Today.ToString() + "GCHL", 1);
             PlayerPrefs.SetInt("GCHL", 0);
         }
         PlayerPrefs.SetInt("GCHL", PlayerPrefs.GetInt("GCHL") + 1);

@@ -204,6 +204,10 @@ public class LevelTests : GameTest {
         Assert.True(Blur.enabled);
         Assert.Equal("", Scenes.Playing());
         Assert.Equal(100, PlayerPrefs.GetInt("CollectedCoins"));
+        Host.Tap("NextLevel");
+        Host.Press(KeyCode.Mouse0);
+        Assert.False(ui.LevelFinishMenu.activeSelf);
+        Assert.True(ui.LoadingMenu.activeSelf);
     }
 
     [Fact]

@@ -143,6 +143,7 @@ public class MenuTests : GameTest {
     [Fact]
     public void DailyChallengeCountsRestartEachDay() {
         PlayerPrefs.SetInt("HeiBao", 7);
+        PlayerPrefs.SetInt("GCHL", 7);
         Assert.Equal(1, CustomTest.AddCountByTody());
         Assert.Equal(2, CustomTest.AddCountByTody());
         Assert.Equal(1, CustomTest.AddCountByTodyGCHL());
