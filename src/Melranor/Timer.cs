@@ -13,18 +13,16 @@ namespace Melranor
         {
             get
             {
-                Debug.LogError(PlayerPrefs.GetInt(DateTime.Now.ToLongDateString().ToString()));
+                Debug.LogError(PlayerPrefs.GetInt(DateTime.Now.ToLongDateString()));
                 // A substring check on the "/"-separated list stops the same date from being
                 // appended twice.
-                if (!PlayerPrefs.GetString("AllDay").Contains(DateTime.Now.ToLongDateString().ToString()))
+                if (!PlayerPrefs.GetString("AllDay").Contains(DateTime.Now.ToLongDateString()))
                 {
-                    string tempText = PlayerPrefs.GetString("AllDay");
-                    PlayerPrefs.SetString("AllDay", tempText + '/' + DateTime.Now.ToLongDateString().ToString());
+                    PlayerPrefs.SetString("AllDay", PlayerPrefs.GetString("AllDay") + '/' + DateTime.Now.ToLongDateString());
                 }
-                if (PlayerPrefs.GetInt(DateTime.Now.ToLongDateString().ToString()) < MaxCount)
+                if (PlayerPrefs.GetInt(DateTime.Now.ToLongDateString()) < MaxCount)
                 {
-                    int tempInt = PlayerPrefs.GetInt(DateTime.Now.ToLongDateString().ToString());
-                    PlayerPrefs.SetInt(DateTime.Now.ToLongDateString().ToString(), tempInt + 1);
+                    PlayerPrefs.SetInt(DateTime.Now.ToLongDateString(), PlayerPrefs.GetInt(DateTime.Now.ToLongDateString()) + 1);
                     Debug.LogError("真");
                     return true;
                 }
@@ -44,11 +42,10 @@ namespace Melranor
         {
             get
             {
-                Debug.LogError(PlayerPrefs.GetInt(DateTime.Now.ToLongDateString().ToString() + "ReLife"));
-                if (PlayerPrefs.GetInt(DateTime.Now.ToLongDateString().ToString() + "ReLife") < MaxCount)
+                Debug.LogError(PlayerPrefs.GetInt(DateTime.Now.ToLongDateString() + "ReLife"));
+                if (PlayerPrefs.GetInt(DateTime.Now.ToLongDateString() + "ReLife") < MaxCount)
                 {
-                    int tempInt = PlayerPrefs.GetInt(DateTime.Now.ToLongDateString().ToString() + "ReLife");
-                    PlayerPrefs.SetInt(DateTime.Now.ToLongDateString().ToString() + "ReLife", tempInt + 1);
+                    PlayerPrefs.SetInt(DateTime.Now.ToLongDateString() + "ReLife", PlayerPrefs.GetInt(DateTime.Now.ToLongDateString() + "ReLife") + 1);
                     Debug.LogError("真");
                     return true;
                 }
@@ -63,7 +60,7 @@ namespace Melranor
         /// 重置玩家当天的计数器
         /// </summary>
         public static void ResetToday(int count=0){
-            PlayerPrefs.SetInt(DateTime.Now.ToLongDateString().ToString(),count);
+            PlayerPrefs.SetInt(DateTime.Now.ToLongDateString(),count);
         }
         /// <summary>
         /// 重置玩家记录过天数的计数器
@@ -85,11 +82,11 @@ namespace Melranor
         public static int TodayCount {
             get
             {
-                return PlayerPrefs.GetInt(DateTime.Now.ToLongDateString().ToString());
+                return PlayerPrefs.GetInt(DateTime.Now.ToLongDateString());
             }
             set
             {
-                 PlayerPrefs.SetInt(DateTime.Now.ToLongDateString().ToString(),value);
+                 PlayerPrefs.SetInt(DateTime.Now.ToLongDateString(),value);
             }
         }
     }
