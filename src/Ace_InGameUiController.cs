@@ -22,7 +22,7 @@ public class Ace_InGameUiController : MonoBehaviour {
     public static Ace_InGameUiController Static;
     public AnimationCurve CurveIncrement;
     public int IngameScoreCount = 0;
-    private float targetImageScaleMin = 0.6f, targetimageScaleMax = 0.8f;
+    private float targetImageScaleMin = 0.6f, targetImageScaleMax = 0.8f;
     public Image TargetImage;
     public Text MissionInfo;
     public GameController Controller;
@@ -36,7 +36,7 @@ public class Ace_InGameUiController : MonoBehaviour {
     public static bool canShowRewardAd;
     public Slider heightUi;
     BlurOptimized blurScript;
-    int i = 1;
+    int gameEndAdRound = 1;
 
 
 
@@ -46,9 +46,9 @@ public class Ace_InGameUiController : MonoBehaviour {
     public static bool isMissileLoaded;
     public float BulletReloadSpeed;
     public float MissileReloadSpeed;
-    float Maintarget;
-    float BulletFillTime;
-    float MissileFillTime;
+    float targetImageScale;
+    float BulletFillDrain;
+    float MissileFillDrain;
     private bool TouchToComplete;
     public Text MissileCountText, MissionTargetStatus;
 
@@ -70,8 +70,8 @@ public class Ace_InGameUiController : MonoBehaviour {
         AceEvents.MissionInfoDisable += OutOfMissionAreaDisplayDeActive;
         AceEvents.MisionInfoTimeSet += AddMissionOutOfRange;
         AceEvents.isEnemyOnSight += ChangeCrossHairColor;
-        AceEvents.BulletsLoad += OnBulletloadTime;
-        AceEvents.MissileLoad += OnMissileloadTime;
+        AceEvents.BulletsLoad += OnBulletsLoad;
+        AceEvents.MissileLoad += OnMissileLoad;
         AceEvents.OnBulletHitCount += OnBulletHitCount;
         AceButton.buttonDown += OnButtonDown;
         Controller = FindObjectOfType<GameController>();
@@ -151,8 +151,8 @@ public class Ace_InGameUiController : MonoBehaviour {
         AceEvents.AddCoins -= AddCoins;
         AceEvents.OnGameEnd -= GameEnd;
         AceEvents.OnEnemyDestroyed -= AddEnemyCount;
-        AceEvents.BulletsLoad -= OnBulletloadTime;
-        AceEvents.MissileLoad -= OnMissileloadTime;
+        AceEvents.BulletsLoad -= OnBulletsLoad;
+        AceEvents.MissileLoad -= OnMissileLoad;
         AceEvents.OnBulletHitCount -= OnBulletHitCount;
         AceEvents.UpdateHeightUi -= UpdateHeightUi;
         AceEvents.OnPlayerHealthPickup -= OnPlayerHealthPickup;
@@ -195,7 +195,7 @@ public class Ace_InGameUiController : MonoBehaviour {
         }
     }
     void AddMissionOutOfRange(object obj, System.EventArgs args) {
-        MissionOutOfrangeTime = ((float)obj);
+        MissionOutOfrangeTime = (float)obj;
         if (OutOfMissionAreaDisplaytext != null)
             OutOfMissionAreaDisplaytext.text = "Time       " + Mathf.RoundToInt(MissionOutOfrangeTime);
     }
@@ -209,7 +209,7 @@ public class Ace_InGameUiController : MonoBehaviour {
 
             case Missions.Destroy_6_Enemies:
                 // Any enemy kind except bosses counts toward this mission's total.
-                GameController.Static.DestroyedEnemiesCount = (GameController.Static.DestroyedTankerCount + GameController.Static.DestroyedTurretCount + GameController.Static.DestroyedTowerCount + GameController.Static.DestroyedShipCount);
+                GameController.Static.DestroyedEnemiesCount = GameController.Static.DestroyedTankerCount + GameController.Static.DestroyedTurretCount + GameController.Static.DestroyedTowerCount + GameController.Static.DestroyedShipCount;
                 destroyEnemyCount = GameController.Static.DestroyedEnemiesCount;
                 DestroyEnemytext.text = "" + destroyEnemyCount;
                 break;
@@ -441,7 +441,7 @@ public class Ace_InGameUiController : MonoBehaviour {
 
             // Eases the crosshair scale toward the size set by ChangeCrossHairColor, 10% per
             // frame.
-            TargetImage.rectTransform.localScale = Vector3.Lerp(TargetImage.rectTransform.localScale, Vector3.one * Maintarget, 0.1f);
+            TargetImage.rectTransform.localScale = Vector3.Lerp(TargetImage.rectTransform.localScale, Vector3.one * targetImageScale, 0.1f);
             // Hysteresis for the bullet fill: firing subtracts from the fill, and once it hits 0
             // the fill refills by BulletReloadSpeed per frame (frame-rate dependent) until it
             // reaches exactly 1. fillAmount is clamped to 0..1, so the exact equality checks are
@@ -479,10 +479,10 @@ public class Ace_InGameUiController : MonoBehaviour {
             // Subtracting 0.5 alpha gives a half-transparent red when an enemy is in sight and a
             // half-transparent black otherwise.
             TargetImage.color = Color.red - new Color(0, 0, 0, 0.5f);
-            Maintarget = targetimageScaleMax;
+            targetImageScale = targetImageScaleMax;
         } else {
             TargetImage.color = Color.black - new Color(0, 0, 0, 0.5f);
-            Maintarget = targetImageScaleMin;
+            targetImageScale = targetImageScaleMin;
         }
     }
     public void GameEnd(object obj, System.EventArgs args) {
@@ -509,9 +509,9 @@ public class Ace_InGameUiController : MonoBehaviour {
 
 
                 GameEndMenu.SetActive(true);
-                // i guards the game-over ad so it plays at most once per instance of this
-                // controller.
-                if (i == 1)
+                // gameEndAdRound guards the game-over ad so it plays at most once per
+                // instance of this controller.
+                if (gameEndAdRound == 1)
                 {
                     print("任务失败");
                     // UIData Id 1 takes the NOShowAd path; any other Id calls ShowAd.
@@ -527,7 +527,7 @@ public class Ace_InGameUiController : MonoBehaviour {
 
                     }
                     
-                    i = 2;
+                    gameEndAdRound = 2;
                 }
             }
         }));
@@ -573,20 +573,20 @@ public class Ace_InGameUiController : MonoBehaviour {
         PlayerPrefs.SetInt("CollectedCoins", Coins);
         PlayerPrefs.SetInt("InGameScore", IngameScoreCount);
     }
-    void OnBulletloadTime(object obj, System.EventArgs args) {
-        BulletFillTime = (float)obj;
+    void OnBulletsLoad(object obj, System.EventArgs args) {
+        BulletFillDrain = (float)obj;
         // Firing drains the bullet fill by the amount carried in the event; LateUpdate then
         // handles the refill.
-        bulletfirefillimage.fillAmount = bulletfirefillimage.fillAmount - BulletFillTime;
+        bulletfirefillimage.fillAmount = bulletfirefillimage.fillAmount - BulletFillDrain;
 
     }
-    void OnMissileloadTime(object obj, System.EventArgs args) {
-        MissileFillTime = (float)obj;
-        Missilefirefillimage.fillAmount = Missilefirefillimage.fillAmount - MissileFillTime;
+    void OnMissileLoad(object obj, System.EventArgs args) {
+        MissileFillDrain = (float)obj;
+        Missilefirefillimage.fillAmount = Missilefirefillimage.fillAmount - MissileFillDrain;
         MissileCountText.text = "" + NumberOfMissiles;
     }
 
-    void OnMisssileCount() {
+    void OnMissileCount() {
         MissileCountText.text = "" + NumberOfMissiles;
     }
     void OnBulletHitCount(object obj, System.EventArgs args) {
