@@ -6,7 +6,6 @@ public class CustomTool : MonoBehaviour
 {
     void Awake()
     {
-        //计数器已经实现
         GameObject go = GameObject.CreatePrimitive(PrimitiveType.Sphere);
         //修改计数次数
         Timer.MaxCount = 5;
